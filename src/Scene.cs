@@ -2,7 +2,7 @@ using System;
 using System.Linq;
 using UnityEngine;
 
-// Plays the engine's part: lays out a scene, runs it a frame a line typed and prints it.
+// Plays the engine's part: lays out a scene, runs one frame per line typed, prints the state.
 public static class Scene
 {
     public static GameObject player, camera, marker, ball, cube;
