@@ -11,6 +11,7 @@ public class MoveBall : MonoBehaviour
     public Rigidbody rb;
     public float gravitySpeed;
     bool isJumping;
+    bool isGrounded;
     float jumpTime;
     void Start()
     {
@@ -75,8 +76,9 @@ public class MoveBall : MonoBehaviour
     }
 
     void jump(){
-        if (Input.GetKeyDown(KeyCode.Space)){
+        if (Input.GetKeyDown(KeyCode.Space) && isGrounded){
             isJumping = true;
+            isGrounded = false;
         }else if (Input.GetKeyUp(KeyCode.Space)){
              isJumping = false;
              jumpTime = 0;
@@ -87,12 +89,12 @@ public class MoveBall : MonoBehaviour
         // stays under 100.
         if (isJumping && rb.velocity.y < 200)
         {
-           rb.AddForce(0f, jumpHeight, 0f);
+           rb.AddForce(0f, jumpHeight * Time.deltaTime, 0f, ForceMode.Impulse);
            jumpTime += Time.deltaTime;
         }
         else  if (rb.velocity.y > (-100))
               {
-                  rb.AddForce(0f, -gravitySpeed, 0f);
+                  rb.AddForce(0f, -gravitySpeed * Time.deltaTime, 0f, ForceMode.Impulse);
               }
 
         // Caps a burst at 0.1 s even if Space is still held; releasing Space earlier also resets
@@ -107,6 +109,7 @@ public class MoveBall : MonoBehaviour
 
         void OnCollisionEnter(Collision other)
     {
+        isGrounded = true;
         print(other.gameObject.name);
     }
 }

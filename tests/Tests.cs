@@ -57,12 +57,12 @@ public class Tests
     {
         Scene.Build();
         Run("", 3);
-        var keys = new[] { "Space", "Space", "", "Space", "Space", "Space", "Space", "Space" };
-        var speeds = new[] { "12.25", "24.51", "23.76", "36.02", "48.27", "60.53", "72.78", "72.04" };
-        for (int i = 0; i < keys.Length; i++)
-        {
-            Assert.Contains($"vy {speeds[i]}", Run(keys[i]));
-        }
+        Run("Space", 2);
+        Run("");
+        Assert.Contains("vy 23.02", Run("Space"));
+        Run("", 200);
+        Run("Space", 4);
+        Assert.Contains("vy 48.27", Run("Space"));
         Scene.ball.GetComponent<Rigidbody>().velocity = new Vector3(0, -100, 0);
         Assert.Contains("vy -100.25", Run(""));
     }

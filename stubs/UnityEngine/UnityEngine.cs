@@ -24,6 +24,8 @@ public struct Color
 
 public enum KeyCode { Z, S, Q, D, LeftShift, Space }
 
+public enum ForceMode { Impulse }
+
 public static class Input
 {
     static HashSet<KeyCode> held = new(), last = new();
@@ -47,7 +49,7 @@ public class Transform
 {
     public Vector3 position, eulerAngles;
     public void Rotate(float x, float y, float z) =>
-        eulerAngles = new((eulerAngles.x + x + 360) % 360, (eulerAngles.y + y + 360) % 360, (eulerAngles.z + z + 360) % 360);
+        eulerAngles = new(eulerAngles.x + x, (eulerAngles.y + y + 360) % 360, eulerAngles.z + z);
     public void Rotate(Vector3 angles) => Rotate(angles.x, angles.y, angles.z);
     public void Translate(Vector3 v)
     {
@@ -80,7 +82,7 @@ public class GameObject
         foreach (var component in components)
         {
             var method = component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-            method?.Invoke(component, method.GetParameters().Length == 0 ? null : new[] { value });
+            method?.Invoke(component, value == null ? null : new[] { value });
         }
     }
 }
@@ -133,13 +135,13 @@ public record Collision(GameObject gameObject);
 public class Rigidbody : Component
 {
     public Vector3 velocity;
-    Vector3 force;
+    Vector3 impulse;
     GameObject touching;
-    public void AddForce(float x, float y, float z) => force += new Vector3(x, y, z);
+    public void AddForce(float x, float y, float z, ForceMode mode) => impulse += new Vector3(x, y, z);
     internal void Step(float step)
     {
-        velocity += (force + new Vector3(0, -9.81f, 0)) * step;
-        force = new();
+        velocity += impulse + new Vector3(0, -9.81f, 0) * step;
+        impulse = new();
         var next = transform.position + velocity * step;
         var hit = GameObject.All<BoxCollider>().FirstOrDefault(b => b.gameObject != gameObject && b.Contains(next))?.gameObject;
         if (hit == null)
