@@ -33,7 +33,7 @@ public static class Scene
         Make("Wall", 0, 1, 10).AddComponent<BoxCollider>().size = new Vector3(1, 4, 1);
         cube = new GameObject("Cube");
         cube.AddComponent<MeshRenderer>();
-        cube.AddComponent<test>();
+        cube.AddComponent<TurnRed>();
         Send("Start");
     }
 
